@@ -410,12 +410,12 @@ namespace ClientDLL.dormeren.lanremex.com
         public static string JsonCharFilter(string sourceStr)
         {
             sourceStr = sourceStr.Replace(@"\", "\\\\");
-            sourceStr = sourceStr.Replace("\b", "\\\b");
-            sourceStr = sourceStr.Replace("\t", "\\\t");
-            sourceStr = sourceStr.Replace("\n", "\\\n");
-            sourceStr = sourceStr.Replace("\n", "\\\n");
-            sourceStr = sourceStr.Replace("\f", "\\\f");
-            sourceStr = sourceStr.Replace("\r", "\\\r");
+            sourceStr = sourceStr.Replace("\b", "\\b");
+            sourceStr = sourceStr.Replace("\t", "\\t");
+            sourceStr = sourceStr.Replace("\n", "\\n");
+            sourceStr = sourceStr.Replace("\n", "\\n");
+            sourceStr = sourceStr.Replace("\f", "\\f");
+            sourceStr = sourceStr.Replace("\r", "\\r");
             return sourceStr.Replace("\"", "\\\"");
         }
 
