@@ -1,0 +1,44 @@
+using System;
+using System.Diagnostics;
+using System.Net.Sockets;
+using System.Threading;
+
+namespace ClientSoft.Tests
+{
+    // 测试启动的服务器进程：等到端口可连，Dispose 时结束
+    public sealed class Server : IDisposable
+    {
+        readonly Process process;
+
+        public Server(string file, string args, int port)
+        {
+            process = Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true });
+            process.OutputDataReceived += (s, e) => { lock (Output) Output.AppendLine(e.Data); };
+            process.BeginOutputReadLine();
+            for (int i = 0; i < 100; i++)
+            {
+                try
+                {
+                    using (new TcpClient("127.0.0.1", port)) return;
+                }
+                catch (SocketException)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+            throw new TimeoutException(file + " did not listen on " + port);
+        }
+
+        public readonly System.Text.StringBuilder Output = new System.Text.StringBuilder();
+
+        public static Server Ftp(string folder)
+        {
+            return new Server("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p 821 -w -u \"<FTP_USER>\" -P \"<FTP_PASSWORD>\" -d \"" + folder + "\"", 821);
+        }
+
+        public void Dispose()
+        {
+            try { process.Kill(); process.WaitForExit(5000); } catch (InvalidOperationException) { }
+        }
+    }
+}
