@@ -1,5 +1,7 @@
 using System;
 using System.Diagnostics;
+using System.IO;
+using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 
@@ -34,6 +36,25 @@ namespace ClientSoft.Tests
         public static Server Ftp(string folder)
         {
             return new Server("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p 821 -w -u \"<FTP_USER>\" -P \"<FTP_PASSWORD>\" -d \"" + folder + "\"", 821);
+        }
+
+        // KftServer 在空闲端口上，用数据的一份副本（folder）
+        public static Server Kft(string folder, out string url)
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            Directory.CreateDirectory(folder);
+            foreach (string file in Directory.GetFiles(Path.Combine(bin, "KftServerData"), "*", SearchOption.AllDirectories))
+            {
+                string copy = Path.Combine(folder, file.Substring(Path.Combine(bin, "KftServerData").Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            url = "http://127.0.0.1:" + port;
+            return new Server("mono", "\"" + Path.Combine(bin, "KftServer.exe") + "\" " + port + " \"" + folder + "\"", port);
         }
 
         public void Dispose()
