@@ -109,13 +109,13 @@ namespace ClientSoft.dormeren.lanremex.com
 
                 DownloadFileInfo downloadFileInfo = null;
                 //如果是Windows 2003系统，则使用03版本的IE8
-                if (Utils.GetWindowsVersion() == Utils.WindowsVersion.Windows2003)
+                if (Utils.GetWindowsVersion() == Utils.WindowsVersion.Win2003)
                 {
                     downloadFileInfo = new DownloadFileInfo(new Uri(ie8UrlWindows2003), localExeFileName);
                     downloadMessage += " Windows 2003";
                 }
                 //如果是Windows XP系统，则使用XP版本的IE8
-                else if (Utils.GetWindowsVersion() == Utils.WindowsVersion.WindowsXP)
+                else if (Utils.GetWindowsVersion() == Utils.WindowsVersion.winXP)
                 {
                     downloadFileInfo = new DownloadFileInfo(new Uri(ie8UrlWindowsXP), localExeFileName);
                     downloadMessage += " Windows XP";

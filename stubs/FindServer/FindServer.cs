@@ -6,13 +6,30 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using ClientDLL.dormeren.lanremex.com;
 
 static class FindServer
 {
+    // MainForm 用 Windows 路径（目录\FindServer.exe）启动本程序：在 Linux 上按 '/' 和 '\' 取本程序所在的目录，
+    // 并从那里加载 ClientDLL 等程序集。
+    static readonly string dir = Path.GetDirectoryName(typeof(FindServer).Assembly.Location.Replace('\\', '/'));
+
     [STAThread]
     static void Main(string[] args)
+    {
+        AppDomain.CurrentDomain.AssemblyResolve += delegate(object sender, ResolveEventArgs e)
+        {
+            string file = Path.Combine(dir, new AssemblyName(e.Name).Name + ".dll");
+            return File.Exists(file) ? Assembly.LoadFrom(file) : null;
+        };
+        Run(args);
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    static void Run(string[] args)
     {
         bool input = args.Length > 1 && args[0] == "InputServerUrl";
         string server = input ? args[1] : args.Length > 0 ? args[0] : string.Empty;
@@ -23,7 +40,6 @@ static class FindServer
             if (found == null)
                 return;
         }
-        string dir = AppDomain.CurrentDomain.BaseDirectory;
         File.WriteAllText(Path.Combine(dir, "server.txt"), found);
         Process.Start(Path.Combine(dir, "客服通.exe"));
     }
