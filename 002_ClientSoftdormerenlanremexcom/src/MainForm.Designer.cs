@@ -31,7 +31,20 @@ namespace ClientSoft.dormeren.lanremex.com
             this.menuStrip = new System.Windows.Forms.MenuStrip();
             this.系统ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.注销用户ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.客户管理ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.客户跟进ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.消费记录管理ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.客户照片管理ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.客户分组管理ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.短信管理ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.发送新短信ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.系统模块ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.系统设置ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.项目管理ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.系统用户管理ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.用户角色管理ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.科室管理ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.医生管理ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.查看本机机器码ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.重新查找服务器ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.手工输入服务器地址ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -224,7 +237,14 @@ namespace ClientSoft.dormeren.lanremex.com
             // 系统ToolStripMenuItem
             // 
             this.系统ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.注销用户ToolStripMenuItem});
+            this.注销用户ToolStripMenuItem,
+            this.客户管理ToolStripMenuItem,
+            this.客户跟进ToolStripMenuItem,
+            this.消费记录管理ToolStripMenuItem,
+            this.客户照片管理ToolStripMenuItem,
+            this.客户分组管理ToolStripMenuItem,
+            this.短信管理ToolStripMenuItem,
+            this.发送新短信ToolStripMenuItem});
             this.系统ToolStripMenuItem.Name = "系统ToolStripMenuItem";
             this.系统ToolStripMenuItem.Size = new System.Drawing.Size(68, 21);
             this.系统ToolStripMenuItem.Text = "用户模块";
@@ -236,9 +256,64 @@ namespace ClientSoft.dormeren.lanremex.com
             this.注销用户ToolStripMenuItem.Text = "注销用户";
             this.注销用户ToolStripMenuItem.Click += new System.EventHandler(this.注销用户ToolStripMenuItem_Click);
             // 
+            // 客户管理ToolStripMenuItem
+            // 
+            this.客户管理ToolStripMenuItem.Name = "客户管理ToolStripMenuItem";
+            this.客户管理ToolStripMenuItem.Size = new System.Drawing.Size(124, 22);
+            this.客户管理ToolStripMenuItem.Text = "客户管理";
+            this.客户管理ToolStripMenuItem.Click += new System.EventHandler(this.客户管理ToolStripMenuItem_Click);
+            // 
+            // 客户跟进ToolStripMenuItem
+            // 
+            this.客户跟进ToolStripMenuItem.Name = "客户跟进ToolStripMenuItem";
+            this.客户跟进ToolStripMenuItem.Size = new System.Drawing.Size(124, 22);
+            this.客户跟进ToolStripMenuItem.Text = "客户跟进";
+            this.客户跟进ToolStripMenuItem.Click += new System.EventHandler(this.客户跟进ToolStripMenuItem_Click);
+            // 
+            // 消费记录管理ToolStripMenuItem
+            // 
+            this.消费记录管理ToolStripMenuItem.Name = "消费记录管理ToolStripMenuItem";
+            this.消费记录管理ToolStripMenuItem.Size = new System.Drawing.Size(124, 22);
+            this.消费记录管理ToolStripMenuItem.Text = "消费记录管理";
+            this.消费记录管理ToolStripMenuItem.Click += new System.EventHandler(this.消费记录管理ToolStripMenuItem_Click);
+            // 
+            // 客户照片管理ToolStripMenuItem
+            // 
+            this.客户照片管理ToolStripMenuItem.Name = "客户照片管理ToolStripMenuItem";
+            this.客户照片管理ToolStripMenuItem.Size = new System.Drawing.Size(124, 22);
+            this.客户照片管理ToolStripMenuItem.Text = "客户照片管理";
+            this.客户照片管理ToolStripMenuItem.Click += new System.EventHandler(this.客户照片管理ToolStripMenuItem_Click);
+            // 
+            // 客户分组管理ToolStripMenuItem
+            // 
+            this.客户分组管理ToolStripMenuItem.Name = "客户分组管理ToolStripMenuItem";
+            this.客户分组管理ToolStripMenuItem.Size = new System.Drawing.Size(124, 22);
+            this.客户分组管理ToolStripMenuItem.Text = "客户分组管理";
+            this.客户分组管理ToolStripMenuItem.Click += new System.EventHandler(this.客户分组管理ToolStripMenuItem_Click);
+            // 
+            // 短信管理ToolStripMenuItem
+            // 
+            this.短信管理ToolStripMenuItem.Name = "短信管理ToolStripMenuItem";
+            this.短信管理ToolStripMenuItem.Size = new System.Drawing.Size(124, 22);
+            this.短信管理ToolStripMenuItem.Text = "短信管理";
+            this.短信管理ToolStripMenuItem.Click += new System.EventHandler(this.短信管理ToolStripMenuItem_Click);
+            // 
+            // 发送新短信ToolStripMenuItem
+            // 
+            this.发送新短信ToolStripMenuItem.Name = "发送新短信ToolStripMenuItem";
+            this.发送新短信ToolStripMenuItem.Size = new System.Drawing.Size(124, 22);
+            this.发送新短信ToolStripMenuItem.Text = "发送新短信";
+            this.发送新短信ToolStripMenuItem.Click += new System.EventHandler(this.发送新短信ToolStripMenuItem_Click);
+            // 
             // 系统模块ToolStripMenuItem
             // 
             this.系统模块ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.系统设置ToolStripMenuItem,
+            this.项目管理ToolStripMenuItem,
+            this.系统用户管理ToolStripMenuItem,
+            this.用户角色管理ToolStripMenuItem,
+            this.科室管理ToolStripMenuItem,
+            this.医生管理ToolStripMenuItem,
             this.查看本机机器码ToolStripMenuItem,
             this.查看路由器硬件码ToolStripMenuItem,
             this.重新查找服务器ToolStripMenuItem,
@@ -246,6 +321,48 @@ namespace ClientSoft.dormeren.lanremex.com
             this.系统模块ToolStripMenuItem.Name = "系统模块ToolStripMenuItem";
             this.系统模块ToolStripMenuItem.Size = new System.Drawing.Size(68, 21);
             this.系统模块ToolStripMenuItem.Text = "系统模块";
+            // 
+            // 系统设置ToolStripMenuItem
+            // 
+            this.系统设置ToolStripMenuItem.Name = "系统设置ToolStripMenuItem";
+            this.系统设置ToolStripMenuItem.Size = new System.Drawing.Size(184, 22);
+            this.系统设置ToolStripMenuItem.Text = "系统设置";
+            this.系统设置ToolStripMenuItem.Click += new System.EventHandler(this.系统设置ToolStripMenuItem_Click);
+            // 
+            // 项目管理ToolStripMenuItem
+            // 
+            this.项目管理ToolStripMenuItem.Name = "项目管理ToolStripMenuItem";
+            this.项目管理ToolStripMenuItem.Size = new System.Drawing.Size(184, 22);
+            this.项目管理ToolStripMenuItem.Text = "项目管理";
+            this.项目管理ToolStripMenuItem.Click += new System.EventHandler(this.项目管理ToolStripMenuItem_Click);
+            // 
+            // 系统用户管理ToolStripMenuItem
+            // 
+            this.系统用户管理ToolStripMenuItem.Name = "系统用户管理ToolStripMenuItem";
+            this.系统用户管理ToolStripMenuItem.Size = new System.Drawing.Size(184, 22);
+            this.系统用户管理ToolStripMenuItem.Text = "系统用户管理";
+            this.系统用户管理ToolStripMenuItem.Click += new System.EventHandler(this.系统用户管理ToolStripMenuItem_Click);
+            // 
+            // 用户角色管理ToolStripMenuItem
+            // 
+            this.用户角色管理ToolStripMenuItem.Name = "用户角色管理ToolStripMenuItem";
+            this.用户角色管理ToolStripMenuItem.Size = new System.Drawing.Size(184, 22);
+            this.用户角色管理ToolStripMenuItem.Text = "用户角色管理";
+            this.用户角色管理ToolStripMenuItem.Click += new System.EventHandler(this.用户角色管理ToolStripMenuItem_Click);
+            // 
+            // 科室管理ToolStripMenuItem
+            // 
+            this.科室管理ToolStripMenuItem.Name = "科室管理ToolStripMenuItem";
+            this.科室管理ToolStripMenuItem.Size = new System.Drawing.Size(184, 22);
+            this.科室管理ToolStripMenuItem.Text = "科室管理";
+            this.科室管理ToolStripMenuItem.Click += new System.EventHandler(this.科室管理ToolStripMenuItem_Click);
+            // 
+            // 医生管理ToolStripMenuItem
+            // 
+            this.医生管理ToolStripMenuItem.Name = "医生管理ToolStripMenuItem";
+            this.医生管理ToolStripMenuItem.Size = new System.Drawing.Size(184, 22);
+            this.医生管理ToolStripMenuItem.Text = "医生管理";
+            this.医生管理ToolStripMenuItem.Click += new System.EventHandler(this.医生管理ToolStripMenuItem_Click);
             // 
             // 查看本机机器码ToolStripMenuItem
             // 
@@ -707,7 +824,20 @@ namespace ClientSoft.dormeren.lanremex.com
         private System.Windows.Forms.MenuStrip menuStrip;
         private System.Windows.Forms.ToolStripMenuItem 系统ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 注销用户ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 客户管理ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 客户跟进ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 消费记录管理ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 客户照片管理ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 客户分组管理ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 短信管理ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 发送新短信ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 系统模块ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 系统设置ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 项目管理ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 系统用户管理ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 用户角色管理ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 科室管理ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 医生管理ToolStripMenuItem;
         private System.Windows.Forms.ContextMenuStrip notifyIconContextMenuStrip;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem还原;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem注销;
