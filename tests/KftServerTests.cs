@@ -45,9 +45,10 @@ namespace ClientSoft.Tests
             Assert.That(server.Output.ToString(), Does.Contain("KFT-Client-Code: ABC"));
             Assert.That(Utils.GetHospitalName(url), Is.EqualTo("示例口腔医院"));
 
-            Assert.That(Utils.GetLogContent(url), Is.EqualTo(""));
-            Assert.That(Utils.GetPage(url + "/do.ashx?action=RecordToServer&totalsec=12.5&type=in&num=13800138000&filename=" + Utils.UrlEncode("20261213/a.wav"), Encoding.UTF8), Is.EqualTo("ok"));
-            Assert.That(Utils.GetLogContent(url), Does.Contain("12.5\tin\t13800138000\t20261213/a.wav"));
+            string file = "20261213/" + Guid.NewGuid().ToString("N") + ".wav";
+            Assert.That(Utils.GetLogContent(url), Does.Not.Contain(file));
+            Assert.That(Utils.GetPage(url + "/do.ashx?action=RecordToServer&totalsec=12.5&type=in&num=13800138000&filename=" + Utils.UrlEncode(file), Encoding.UTF8), Is.EqualTo("ok"));
+            Assert.That(Utils.GetLogContent(url), Does.Contain("12.5\tin\t13800138000\t" + file));
         }
 
         [Test]

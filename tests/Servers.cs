@@ -38,23 +38,41 @@ namespace ClientSoft.Tests
             return new Server("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p 821 -w -u \"<FTP_USER>\" -P \"<FTP_PASSWORD>\" -d \"" + folder + "\"", 821);
         }
 
-        // KftServer 在空闲端口上，用数据的一份副本（folder）
-        public static Server Kft(string folder, out string url)
+        public static string Bin = AppDomain.CurrentDomain.BaseDirectory;
+
+        // KftServer 的数据复制到 folder
+        public static void CopyKftData(string folder)
         {
-            string bin = AppDomain.CurrentDomain.BaseDirectory;
-            Directory.CreateDirectory(folder);
-            foreach (string file in Directory.GetFiles(Path.Combine(bin, "KftServerData"), "*", SearchOption.AllDirectories))
+            string data = Path.Combine(Bin, "KftServerData");
+            foreach (string file in Directory.GetFiles(data, "*", SearchOption.AllDirectories))
             {
-                string copy = Path.Combine(folder, file.Substring(Path.Combine(bin, "KftServerData").Length + 1));
+                string copy = Path.Combine(folder, file.Substring(data.Length + 1));
                 Directory.CreateDirectory(Path.GetDirectoryName(copy));
                 File.Copy(file, copy);
             }
+        }
+
+        public static int FreePort()
+        {
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
             int port = ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
+            return port;
+        }
+
+        public static Server Kft(string folder, int port)
+        {
+            return new Server("mono", "\"" + Path.Combine(Bin, "KftServer.exe") + "\" " + port + " \"" + folder + "\"", port);
+        }
+
+        // KftServer 在空闲端口上，用数据的一份副本（folder）
+        public static Server Kft(string folder, out string url)
+        {
+            CopyKftData(folder);
+            int port = FreePort();
             url = "http://127.0.0.1:" + port;
-            return new Server("mono", "\"" + Path.Combine(bin, "KftServer.exe") + "\" " + port + " \"" + folder + "\"", port);
+            return Kft(folder, port);
         }
 
         public void Dispose()

@@ -40,6 +40,7 @@ class KftServer
     {
         HttpListenerRequest request = context.Request;
         HttpListenerResponse response = context.Response;
+        Console.WriteLine(request.HttpMethod + " " + request.Url.PathAndQuery);
         try
         {
             NameValueCollection query = HttpUtility.ParseQueryString(request.Url.Query, Encoding.UTF8);
