@@ -92,6 +92,21 @@ namespace ClientSoft.Tests
         }
 
         [Test]
+        public void P2_HttpServerOfTheExeConfigMovesIntoClientConfig()
+        {
+            if (Outside(out Run run, r =>
+            {
+                SetConfig(r, "HttpServer", "");
+                string exeConfig = Path.Combine(r.App, "ClientSoft.Tests.exe.config");
+                File.WriteAllText(exeConfig, File.ReadAllText(exeConfig).Replace("</configuration>", "<appSettings><add key=\"httpserver\" value=\"" + r.Url + "\" /></appSettings></configuration>"));
+            })) return;
+            LoginPage();
+            Assert.That(File.ReadAllText("client.config"), Does.Contain("key=\"HttpServer\" value=\"" + Url + "\""));
+            Assert.That(File.Exists("ClientSoft.Tests.exe.config"), Is.False);
+            Assert.That(File.ReadAllText("ClientSoft.Tests.exe.config.old"), Does.Contain("httpserver"));
+        }
+
+        [Test]
         public void P4_ErrorPanelWhenNothingAnswers()
         {
             if (Outside(out Run run, r => SetConfig(r, "HttpServer", "http://127.0.0.1:1"))) return;
