@@ -124,10 +124,10 @@ namespace ClientSoft.Tests
         public static object Get(string field, object of = null)
         {
             of = of ?? Window;
-            Type type = of.GetType();
-            while (type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) == null)
-                type = type.BaseType;
-            return type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(of);
+            FieldInfo found = null;
+            for (Type type = of.GetType(); found == null; type = type.BaseType)
+                found = type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            return found.GetValue(of);
         }
 
         public static object Call(string method, params object[] args)
@@ -184,10 +184,15 @@ namespace ClientSoft.Tests
             File.AppendAllText("qnvline.txt", line + "\n");
         }
 
-        // 浏览器替代品里显示网页文字的文本框
+        // 窗体（MainForm、TelViewForm）的浏览器替代品里显示网页文字的文本框
+        public static TextBox PageOf(Form form)
+        {
+            return (TextBox)Get("textBox", Get("webBrowser", form));
+        }
+
         public static TextBox Page
         {
-            get { return (TextBox)Get("textBox", Get("webBrowser")); }
+            get { return PageOf(Window); }
         }
     }
 }

@@ -214,11 +214,6 @@ namespace ClientSoft.Tests
             Assert.That(file, Does.Contain("key=\"DiallingIP\" value=\"17951\"").And.Contain("key=\"RecordingSaveDays\" value=\"15\""));
         }
 
-        static string BrowserText(Form form)
-        {
-            return ((TextBox)Get("textBox", Get("webBrowser", form))).Text;
-        }
-
         [Test]
         public void P10_IncomingCallOpensTheCustomer()
         {
@@ -226,14 +221,14 @@ namespace ClientSoft.Tests
             LoginPage();
             Line("0 ET_CALLERID 13800138000");
             Form tel = Dialog(f => f is TelViewForm);
-            WaitFor(() => tel.Text == "来电：13800138000" && BrowserText(tel).Contains("客户：张三"), "张三's page");
+            WaitFor(() => tel.Text == "来电：13800138000" && PageOf(tel).Text.Contains("客户：张三"), "张三's page");
             // 本地号码加上区号
             Line("0 ET_CALLERID 88886666");
             Form local = Dialog(f => f is TelViewForm && f.Text.Contains("0755"));
-            WaitFor(() => local.Text == "来电：0755-88886666" && BrowserText(local).Contains("客户：李四"), "李四's page");
+            WaitFor(() => local.Text == "来电：0755-88886666" && PageOf(local).Text.Contains("客户：李四"), "李四's page");
             Line("0 ET_CALLERID 13700000000");
             Form unknown = Dialog(f => f is TelViewForm && f.Text.Contains("137"));
-            WaitFor(() => BrowserText(unknown).Contains("新客户"), "a new customer's page");
+            WaitFor(() => PageOf(unknown).Text.Contains("新客户"), "a new customer's page");
         }
 
         [Test]
