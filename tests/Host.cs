@@ -47,7 +47,9 @@ namespace ClientSoft.Tests
                     Console.WriteLine(ex is TargetInvocationException ? ex.InnerException : ex);
                 }
                 Console.Out.Flush();
-                Environment.Exit(code);
+                // 程序已自行结束（Program.Main 返回）时，进程也须自己结束
+                if (!ended)
+                    Environment.Exit(code);
             });
             scenario.IsBackground = true;
             scenario.Start();

@@ -334,22 +334,36 @@ namespace ClientSoft.Tests
             Assert.That(File.ReadAllLines("qnvdial.txt").Length, Is.EqualTo(dials.Length));
         }
 
+        // 在网页上点右键（按下、松开右键的窗口消息），点它打开的菜单里的一项
+        static void PageMenu(string item)
+        {
+            ToolStripItem menuItem = (ToolStripItem)Get(item);
+            Post(() =>
+            {
+                System.Reflection.MethodInfo wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                foreach (int button in new[] { 0x0204, 0x0205 })
+                    wndProc.Invoke(Page, new object[] { System.Windows.Forms.Message.Create(Page.Handle, button, new IntPtr(2), new IntPtr(20 << 16 | 20)) });
+            });
+            WaitFor(() => menuItem.Owner.Visible, "the page's menu");
+            Post(menuItem.PerformClick);
+        }
+
         [Test]
         public void P14_EditInThePage()
         {
             if (Outside(out Run run)) return;
             LoginPage();
             Select("hello world", "hello");
-            Click("copy");
+            PageMenu("copy");
             WaitFor(() => Clipboard.GetText() == "hello", "the copy");
             Select("hello world", "world");
-            Click("cut");
+            PageMenu("cut");
             WaitFor(() => Page.Text == "hello " && Clipboard.GetText() == "world", "the cut");
             UI(() => Page.Select(0, 0));
-            Click("paste");
+            PageMenu("paste");
             WaitFor(() => Page.Text == "worldhello ", "the paste");
             UI(() => Page.Select(0, 5));
-            Click("delete");
+            PageMenu("delete");
             WaitFor(() => Page.Text == "hello ", "the delete");
         }
 
