@@ -142,12 +142,11 @@ namespace ClientSoft.Tests
                 SetConfig(r, "HttpServer", "");
                 SetConfig(r, "KehuName", "示例客户");
             })) return;
-            string kehu = "示例客户";
-            Assert.That(Utils.GetPage(Url + "/kftclient/do.ashx?a=send&host=" + Utils.UrlEncode(Utils.DESEncrypt_SyncClient(Url)) +
-                "&sn=" + Utils.USER_MD5(Url + "SIGN_SALT_PLACEHOLDER" + kehu) + "&kh=" + Utils.UrlEncode(Utils.DESEncrypt_SyncClient(kehu)), System.Text.Encoding.UTF8), Is.EqualTo("ok"));
+            // 像登录后的程序一样登记服务器：127.0.0.1 登记为本机的局域网地址
+            Utils.SendHost(Url);
             Assert.That(Message(DialogResult.Yes), Is.EqualTo("是否自动查找服务器？"));
             // FindServer 找到登记的服务器，写 server.txt，再启动的客服通把它写进 client.config
-            string found = "key=\"HttpServer\" value=\"" + Url + "\"";
+            string found = "key=\"HttpServer\" value=\"http://" + Utils.GetLanIPAddress() + ":" + new Uri(Url).Port + "\"";
             for (int i = 0; i < 300 && !File.ReadAllText("client.config").Contains(found); i++)
                 Thread.Sleep(100);
             Assert.That(File.ReadAllText("client.config"), Does.Contain(found));

@@ -40,12 +40,14 @@ namespace ClientSoft.Tests
 
         public static string Bin = AppDomain.CurrentDomain.BaseDirectory;
 
-        // KftServer 的数据复制到 folder
+        // KftServer 的数据复制到 folder，不带它写下的通话记录和登记（run.sh 运行后留在 bin/KftServerData 里）
         public static void CopyKftData(string folder)
         {
             string data = Path.Combine(Bin, "KftServerData");
             foreach (string file in Directory.GetFiles(data, "*", SearchOption.AllDirectories))
             {
+                if (Path.GetFileName(file) == "records.txt" || Path.GetFileName(file) == "hosts.txt")
+                    continue;
                 string copy = Path.Combine(folder, file.Substring(data.Length + 1));
                 Directory.CreateDirectory(Path.GetDirectoryName(copy));
                 File.Copy(file, copy);

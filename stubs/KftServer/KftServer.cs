@@ -1,7 +1,7 @@
 // 替代品（stand-in）：医院的 KFT 网站服务器（*.aspx 页面和 /do.ashx 动作）和中心主机登记服务（/kftclient/do.ashx）。
-// 用法：KftServer.exe <端口> <数据文件夹>，在 127.0.0.1 上监听；每个回答都由数据文件夹和请求算出。
+// 用法：KftServer.exe <端口> <数据文件夹>，在本机的每个地址上监听这个端口；每个回答都由数据文件夹和请求算出。
 // 数据：site.txt（hospital=、kehu=、devices= 登记的客户宝序列号）、customers.txt（编号、姓名、电话，Tab 分隔）、
-// downloads/ 可下载的文件；通话记录追加到数据文件夹的 records.txt。
+// downloads/ 可下载的文件；通话记录追加到数据文件夹的 records.txt，登记的主机存在 hosts.txt（客户名、主机，Tab 分隔）。
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -18,7 +18,7 @@ class KftServer
 {
     static string dataDir;
     static Dictionary<string, string> site;
-    static readonly Dictionary<string, List<string>> hosts = new Dictionary<string, List<string>>();
+    static readonly object sync = new object();
 
     static void Main(string[] args)
     {
@@ -26,9 +26,9 @@ class KftServer
         site = File.ReadAllLines(Path.Combine(dataDir, "site.txt")).Where(l => l.Contains("="))
             .ToDictionary(l => l.Substring(0, l.IndexOf('=')).Trim(), l => l.Substring(l.IndexOf('=') + 1).Trim());
         HttpListener listener = new HttpListener();
-        listener.Prefixes.Add("http://127.0.0.1:" + args[0] + "/");
+        listener.Prefixes.Add("http://*:" + args[0] + "/");
         listener.Start();
-        Console.WriteLine("KftServer listening on http://127.0.0.1:" + args[0]);
+        Console.WriteLine("KftServer listening on port " + args[0] + " of every address of this machine");
         while (true)
         {
             HttpListenerContext context = listener.GetContext();
@@ -128,7 +128,7 @@ class KftServer
                 string[] customer = Customer(f => Digits(f[2]) == Digits(m));
                 return customer == null ? "0" : customer[0];
             case "recordtoserver":
-                lock (hosts)
+                lock (sync)
                     File.AppendAllText(Path.Combine(dataDir, "records.txt"), string.Join("\t", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
                         query["totalsec"], query["type"], query["num"], query["filename"]) + "\n");
                 return "ok";
@@ -161,21 +161,21 @@ class KftServer
         string sign = a == "send" ? host + "SIGN_SALT_PLACEHOLDER" + kehu : "SIGN_SALT_PLACEHOLDER" + kehu;
         if (query["sn"] != Utils.USER_MD5(sign))
             return "sn error";
-        lock (hosts)
+        lock (sync)
         {
-            List<string> list;
-            if (!hosts.TryGetValue(kehu, out list))
-                hosts[kehu] = list = new List<string>();
+            string file = Path.Combine(dataDir, "hosts.txt");
+            List<string[]> entries = File.Exists(file) ? File.ReadAllLines(file).Select(l => l.Split('\t')).Where(e => e.Length == 2).ToList() : new List<string[]>();
+            List<string> list = entries.Where(e => e[0] == kehu).Select(e => e[1]).ToList();
             switch (a)
             {
                 case "send":
                     if (!list.Contains(host))
-                        list.Add(host);
+                        File.AppendAllText(file, kehu + "\t" + host + "\n");
                     return "ok";
                 case "get":
                     return string.Join("|||", list.Select(h => Utils.DESEncrypt_SyncClient(h)).ToArray());
                 case "clear":
-                    list.Clear();
+                    File.WriteAllLines(file, entries.Where(e => e[0] != kehu).Select(e => string.Join("\t", e)).ToArray());
                     return "ok";
             }
         }
