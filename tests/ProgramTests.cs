@@ -184,6 +184,32 @@ namespace ClientSoft.Tests
         }
 
         [Test]
+        public void P8_PhoneLineRulesAndThePulledOutBox()
+        {
+            if (Outside(out Run run, r => SetConfig(r, "IsDebug", "true"))) return;
+            LoginPage();
+            WaitFor(() => ((Label)Get("lblKehubaoMsg")).Text == "客户宝状态：已开启", "已开启");
+            Func<int> removed = () => Regex.Matches(File.ReadAllText("客服通_log.txt"), "通道0：设备可能被移除").Count;
+            // 设备只有通道 0；ET_HARDERROR 的数据是它的 lResult
+            Line("1 ET_RING");
+            Line("0 ET_HARDERROR 3");
+            WaitFor(() => removed() == 1, "ET_HARDERROR 3");
+            Assert.That(File.ReadAllText("客服通_log.txt"), Does.Not.Contain("通道1"));
+            // 变短了的文件从头再读
+            File.WriteAllText("qnvline.txt", "0 ET_CALLERID 13800138000\n");
+            Dialog(f => f is TelViewForm);
+            // 删除 qnvline.txt 就是拔出设备，程序照常运行
+            File.Delete("qnvline.txt");
+            WaitFor(() => removed() == 2, "the box pulled out");
+            // 再插上并重新检测，来电照常
+            File.WriteAllText("qnvline.txt", "");
+            Click("打开客户宝管理ToolStripMenuItem");
+            UI(() => { });
+            Line("0 ET_CALLERID 13700000000");
+            Dialog(f => f is TelViewForm && f.Text.Contains("137"));
+        }
+
+        [Test]
         public void P8_NoBoxHidesTheStatusAndRefusesTheRecordings()
         {
             if (Outside(out Run run, r => File.Delete(Path.Combine(r.App, "qnvline.txt")))) return;

@@ -2,6 +2,7 @@
 // 一个通道的设备：QNV_OpenDevice 时当前目录里有 qnvline.txt 就算插上了。QNV_Event 登记窗口之后，
 // 每追加到 qnvline.txt 的一行 "<通道> <事件名> [数据]"（如 "0 ET_CALLERID 13800138000"）就是线路上的一个事件，
 // 作为 BRI_EVENT_MESSAGE 投递给那个窗口，LParam 指向 TBriEvent_Data。拨号写到 qnvdial.txt，录音是 WAV 文件。
+// 删除 qnvline.txt 就是拔出设备：投递 ET_HARDERROR（lResult 3），不再读线路。
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -80,7 +81,6 @@ public class BriSDKLib
     private static IntPtr window;
     private static int nextHandle = 1;
     private static readonly Dictionary<int, Recording> recordings = new Dictionary<int, Recording>();
-    private static readonly Dictionary<string, int> settings = new Dictionary<string, int>();
 
     public static int QNV_OpenDevice(int deviceType, int value, string param)
     {
@@ -131,13 +131,11 @@ public class BriSDKLib
 
     public static int QNV_SetParam(short channel, int paramType, int value)
     {
-        lock (sync) settings["param" + channel + "_" + paramType] = value;
         return 1;
     }
 
     public static int QNV_SetDevCtrl(short channel, int ctrlType, int value)
     {
-        lock (sync) settings["ctrl" + channel + "_" + ctrlType] = value;
         return 1;
     }
 
@@ -204,7 +202,7 @@ public class BriSDKLib
         }
     }
 
-    /// <summary>读取 qnvline.txt 新追加的整行，每行投递一个事件，直到设备关闭</summary>
+    /// <summary>读取 qnvline.txt 新追加的整行，每行投递一个事件，直到设备关闭或被拔出（文件被删除）</summary>
     private static void WatchLine()
     {
         while (true)
@@ -217,8 +215,24 @@ public class BriSDKLib
                 if (!open || window == IntPtr.Zero)
                     return;
                 target = window;
-                using (FileStream fs = new FileStream(lineFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                FileStream fs;
+                try
                 {
+                    fs = new FileStream(lineFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                }
+                catch (FileNotFoundException)
+                {
+                    open = false;
+                    window = IntPtr.Zero;
+                    linePosition = -1;
+                    Post(target, "0 ET_HARDERROR 3");
+                    return;
+                }
+                using (fs)
+                {
+                    // 变短了的文件从头再读
+                    if (fs.Length < linePosition)
+                        linePosition = 0;
                     fs.Seek(linePosition, SeekOrigin.Begin);
                     byte[] bytes = new byte[fs.Length - linePosition];
                     int read = fs.Read(bytes, 0, bytes.Length);
@@ -239,11 +253,14 @@ public class BriSDKLib
         string[] parts = line.Split(new[] { ' ', '\t' }, 3, StringSplitOptions.RemoveEmptyEntries);
         short channel;
         FieldInfo eventField = parts.Length >= 2 ? typeof(BRI_PUB_COM).GetField(parts[1]) : null;
-        if (eventField == null || !parts[1].StartsWith("ET_") || !short.TryParse(parts[0], out channel))
+        // 设备只有通道 0
+        if (eventField == null || !parts[1].StartsWith("ET_") || !short.TryParse(parts[0], out channel) || channel != 0)
             return;
         TBriEvent_Data data = new TBriEvent_Data { uChannelID = channel, lEventType = (int)eventField.GetValue(null), szData = new byte[256] };
         if (parts.Length == 3)
             Encoding.ASCII.GetBytes(parts[2], 0, Math.Min(parts[2].Length, 255), data.szData, 0);
+        if (data.lEventType == BRI_PUB_COM.ET_HARDERROR && parts.Length == 3)
+            int.TryParse(parts[2], out data.lResult);
         if (data.lEventType == BRI_PUB_COM.ET_OFFHOOK)
             offHook = true;
         else if (data.lEventType == BRI_PUB_COM.ET_ONHOOK)
