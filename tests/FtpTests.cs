@@ -43,6 +43,11 @@ namespace ClientSoft.Tests
                 Assert.That(wrong.Connect(), Is.False);
                 Assert.That(wrong.errormessage, Does.StartWith("530"));
             }
+
+            // 没有 FTP 服务器应答
+            FtpHelper none = new FtpHelper("127.0.0.1", Server.FreePort(), "<FTP_USER>", "<FTP_PASSWORD>", 2, 30);
+            Assert.That(none.Connect(), Is.False);
+            Assert.That(none.errormessage, Is.Not.Empty);
         }
     }
 }

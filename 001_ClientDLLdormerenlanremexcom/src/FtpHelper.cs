@@ -22,7 +22,7 @@ namespace ClientDLL.dormeren.lanremex.com
         private FtpWebRequest uploadRequest;
 
         /// <summary>
-        /// 出错信息（服务器的回答）
+        /// 出错信息（服务器的回答；服务器没有回答时是异常的信息）
         /// </summary>
         public string errormessage;
 
@@ -50,9 +50,10 @@ namespace ClientDLL.dormeren.lanremex.com
         private static string Answer(Exception ex)
         {
             WebException wex = ex as WebException;
-            if (wex != null && wex.Response is FtpWebResponse)
+            FtpWebResponse response = wex != null ? wex.Response as FtpWebResponse : null;
+            if (response != null && !string.IsNullOrEmpty(response.StatusDescription))
             {
-                return ((FtpWebResponse)wex.Response).StatusDescription.Trim();
+                return response.StatusDescription.Trim();
             }
             return ex.Message;
         }
