@@ -164,8 +164,11 @@ namespace ClientSoft.Tests
         public void L7_FindAndKillProcessByName()
         {
             Assert.That(Utils.FindAndKillProcessByName(""), Is.False);
-            Process sleeper = Process.Start("sleep", "60");
-            Assert.That(Utils.FindAndKillProcessByName("sleep"), Is.True);
+            // sleep 的副本，名字只属于这个测试（进程名最多 15 个字符）
+            string name = "kft" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            File.Copy("/bin/sleep", Path.Combine(dir, name));
+            Process sleeper = Process.Start(Path.Combine(dir, name), "60");
+            Assert.That(Utils.FindAndKillProcessByName(name), Is.True);
             Assert.That(sleeper.WaitForExit(5000), Is.True);
         }
 

@@ -19,9 +19,10 @@ namespace ClientSoft.Tests
             byte[] data = new byte[200000];
             new Random(1).NextBytes(data);
             File.WriteAllBytes(local, data);
-            using (Server.Ftp(root))
+            int port = Server.FreePort();
+            using (Server.Ftp(root, port))
             {
-                FtpHelper ftp = new FtpHelper("127.0.0.1", 821, "<FTP_USER>", "<FTP_PASSWORD>", 2, 30);
+                FtpHelper ftp = new FtpHelper("127.0.0.1", port, "<FTP_USER>", "<FTP_PASSWORD>", 2, 30);
                 Assert.That(ftp.Connect(), Is.True, ftp.errormessage);
                 ftp.MakeDir("20261213");
                 ftp.MakeDir("20261213");
@@ -39,7 +40,7 @@ namespace ClientSoft.Tests
                 Assert.That(blocks, Is.GreaterThan(1));
                 Assert.That(File.ReadAllBytes(Path.Combine(root, "20261213", "10'23'15'0_in_13800138000.wav")), Is.EqualTo(data));
 
-                FtpHelper wrong = new FtpHelper("127.0.0.1", 821, "<FTP_USER>", "wrong", 2, 30);
+                FtpHelper wrong = new FtpHelper("127.0.0.1", port, "<FTP_USER>", "wrong", 2, 30);
                 Assert.That(wrong.Connect(), Is.False);
                 Assert.That(wrong.errormessage, Does.StartWith("530"));
             }

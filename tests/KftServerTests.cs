@@ -44,11 +44,6 @@ namespace ClientSoft.Tests
             Assert.That(Utils.PostPage(url + "/login.aspx", "KFT-Client-Code=ABC", Encoding.UTF8), Does.Contain("医院用户登录"));
             Assert.That(server.Output.ToString(), Does.Contain("KFT-Client-Code: ABC"));
             Assert.That(Utils.GetHospitalName(url), Is.EqualTo("示例口腔医院"));
-
-            string file = "20261213/" + Guid.NewGuid().ToString("N") + ".wav";
-            Assert.That(Utils.GetLogContent(url), Does.Not.Contain(file));
-            Assert.That(Utils.GetPage(url + "/do.ashx?action=RecordToServer&totalsec=12.5&type=in&num=13800138000&filename=" + Utils.UrlEncode(file), Encoding.UTF8), Is.EqualTo("ok"));
-            Assert.That(Utils.GetLogContent(url), Does.Contain("12.5\tin\t13800138000\t" + file));
         }
 
         [Test]

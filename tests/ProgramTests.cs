@@ -79,12 +79,12 @@ namespace ClientSoft.Tests
         }
 
         [Test]
-        public void P2_ServerTxtTakesOverHttpServer()
+        public void P2_ServerTxtTakesOverHttpServerCompletedWithHttp()
         {
             if (Outside(out Run run, r =>
             {
                 SetConfig(r, "HttpServer", "http://127.0.0.1:1");
-                File.WriteAllText(Path.Combine(r.App, "server.txt"), r.Url);
+                File.WriteAllText(Path.Combine(r.App, "server.txt"), r.Url.Replace("http://", ""));
             })) return;
             LoginPage();
             Assert.That(File.Exists("server.txt"), Is.False);
@@ -236,7 +236,8 @@ namespace ClientSoft.Tests
             ClientConfig config = ClientConfig.GetConfig();
             Assert.That(new object[] { config.DiallingCode, config.DiallingIP, config.DiallingPrefix, config.RecordingSaveDays }, Is.EqualTo(new object[] { "0755", "17951", "9", 15 }));
             string file = File.ReadAllText("client.config");
-            Assert.That(file, Does.Contain("key=\"DiallingIP\" value=\"17951\"").And.Contain("key=\"RecordingSaveDays\" value=\"15\""));
+            Assert.That(file, Does.Contain("key=\"DiallingCode\" value=\"0755\"").And.Contain("key=\"DiallingIP\" value=\"17951\"")
+                .And.Contain("key=\"DiallingPrefix\" value=\"9\"").And.Contain("key=\"RecordingSaveDays\" value=\"15\""));
         }
 
         [Test]
@@ -254,6 +255,11 @@ namespace ClientSoft.Tests
             Line("0 ET_CALLERID 13700000000");
             Form unknown = Dialog(f => f is TelViewForm && f.Text.Contains("137"));
             WaitFor(() => PageOf(unknown).Text.Contains("新客户"), "a new customer's page");
+            // 带区号的号码在区号之后分开：tqcodes 里的区号（如 010）三位，其他的四位
+            Line("0 ET_CALLERID 01012345678");
+            Dialog(f => f is TelViewForm && f.Text == "来电：010-12345678");
+            Line("0 ET_CALLERID 075588886666");
+            WaitFor(() => Application.OpenForms.OfType<TelViewForm>().Count(f => f.Text == "来电：0755-88886666" && PageOf(f).Text.Contains("客户：李四")) == 2, "李四's page again");
         }
 
         [Test]

@@ -33,9 +33,10 @@ namespace ClientSoft.Tests
 
         public readonly System.Text.StringBuilder Output = new System.Text.StringBuilder();
 
-        public static Server Ftp(string folder)
+        // MainForm 上传到端口 821
+        public static Server Ftp(string folder, int port = 821)
         {
-            return new Server("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p 821 -w -u \"<FTP_USER>\" -P \"<FTP_PASSWORD>\" -d \"" + folder + "\"", 821);
+            return new Server("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -u \"<FTP_USER>\" -P \"<FTP_PASSWORD>\" -d \"" + folder + "\"", port);
         }
 
         public static string Bin = AppDomain.CurrentDomain.BaseDirectory;
