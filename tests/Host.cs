@@ -137,6 +137,13 @@ namespace ClientSoft.Tests
             return typeof(MainForm).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Window, args);
         }
 
+        // 把一个窗口消息交给控件的 WndProc（在界面线程上调用）
+        public static void Send(Control control, int msg, int wParam = 0, int lParam = 0)
+        {
+            object[] message = { System.Windows.Forms.Message.Create(control.Handle, msg, new IntPtr(wParam), new IntPtr(lParam)) };
+            typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, message);
+        }
+
         public static void Click(string item)
         {
             ToolStripItem menu = (ToolStripItem)Get(item);

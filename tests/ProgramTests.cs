@@ -371,9 +371,8 @@ namespace ClientSoft.Tests
             ToolStripItem menuItem = (ToolStripItem)Get(item);
             Post(() =>
             {
-                System.Reflection.MethodInfo wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
                 foreach (int button in new[] { 0x0204, 0x0205 })
-                    wndProc.Invoke(Page, new object[] { System.Windows.Forms.Message.Create(Page.Handle, button, new IntPtr(2), new IntPtr(20 << 16 | 20)) });
+                    Send(Page, button, 2, 20 << 16 | 20);
             });
             WaitFor(() => menuItem.Owner.Visible, "the page's menu");
             Post(menuItem.PerformClick);
@@ -453,11 +452,7 @@ namespace ClientSoft.Tests
         {
             if (Outside(out Run run)) return;
             LoginPage();
-            Post(() =>
-            {
-                object[] message = { System.Windows.Forms.Message.Create(Window.Handle, 17, IntPtr.Zero, IntPtr.Zero) };
-                typeof(MainForm).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Window, message);
-            });
+            Post(() => Send(Window, 17));
             WaitForExit();
         }
 
