@@ -11,12 +11,11 @@ using NUnit.Framework;
 
 namespace ClientSoft.Tests
 {
-    // 程序作业的测试宿主。MainForm 的构造函数只在命令行参数不多于两个时才建立界面，
-    // 所以每个程序测试在新进程 "mono ClientSoft.Tests.exe 类名/方法名" 里再运行一次：
+    // 测试宿主：每个程序测试在程序文件夹的副本里、新进程 "mono ClientSoft.Tests.exe 类名/方法名 [Args]" 里再运行一次：
     // 那里像用户一样经 Program.Main 启动客服通，测试方法的其余部分在后台线程上操作 MainForm。
     public class Run
     {
-        public string App, Data, Url;
+        public string App, Data, Url, Args = "";
         public Server Kft, Ftp;
     }
 
@@ -85,7 +84,7 @@ namespace ClientSoft.Tests
             string target = caller.GetMethod().DeclaringType.FullName + "/" + test;
             using (run.Kft = Server.Kft(run.Data, port))
             {
-                ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(run.App, "ClientSoft.Tests.exe") + "\" " + target)
+                ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(run.App, "ClientSoft.Tests.exe") + "\" " + target + run.Args)
                 {
                     UseShellExecute = false,
                     RedirectStandardOutput = true,

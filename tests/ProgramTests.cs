@@ -35,9 +35,9 @@ namespace ClientSoft.Tests
         }
 
         [Test]
-        public void P1_Start()
+        public void P1_StartWithArguments()
         {
-            if (Outside(out Run run)) return;
+            if (Outside(out Run run, r => r.Args = " 参数1 参数2")) return;
             LoginPage();
             Assert.That(UI(() => Window.Text), Is.EqualTo("[示例公司]客服通"));
             Assert.That(File.ReadAllText("客服通_log.txt"), Does.Contain("开始自动注册 csExWBDLMan.dll"));
@@ -418,7 +418,7 @@ namespace ClientSoft.Tests
             if (Outside(out Run run)) return;
             LoginPage();
             string saved = Path.GetFullPath("保存的名单.csv");
-            Download("客户名单.csv", saved);
+            Download(@"名单\客户名单.csv", saved);
             Form prompt = Dialog(f => f is frmPrompt);
             Assert.That(UI(() => ((TextBox)Get("txtFile", prompt)).Text), Is.EqualTo(saved));
             Assert.That(File.ReadAllText(saved), Does.StartWith("姓名,电话"));
@@ -445,6 +445,8 @@ namespace ClientSoft.Tests
             LoginPage();
             Click("退出软件ToolStripMenuItem");
             WaitForExit();
+            Assert.That(Browser.LocationUrl, Is.EqualTo(Url + "/logout.aspx"));
+            Assert.That(Window.IsDisposed && Browser.IsDisposed, Is.True);
         }
 
         [Test]

@@ -10,6 +10,7 @@ namespace ClientSoft.dormeren.lanremex.com
             {
                 components.Dispose();
             }
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

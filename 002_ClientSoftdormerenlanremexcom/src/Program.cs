@@ -4,6 +4,7 @@ using System.Diagnostics;
 using ClientDLL.dormeren.lanremex.com;
 using Microsoft.Win32;
 using System.IO;
+using System.Runtime.InteropServices;
 
 namespace ClientSoft.dormeren.lanremex.com
 {
@@ -92,6 +93,7 @@ namespace ClientSoft.dormeren.lanremex.com
             if (browerVer == null) return;
             //截取IE内核大版本，其值为"8.0.6001.18870"、"6.0.2800.1106"的最前面的数字
             string ieVerion = browerVer.GetValue("Version").ToString();
+            browerVer.Close();
             ieVerion = ieVerion.Substring(0, ieVerion.IndexOf("."));
             int ieVer = Utils.StrToInt(ieVerion, 8);//如果转换失败，则指定IE内核大版本值为8
             //如果系统IE内核大版本低于6，则说明是系统自带IE6
@@ -130,7 +132,7 @@ namespace ClientSoft.dormeren.lanremex.com
                     dlgForm.Text = downloadMessage;
                     if (dlgForm.ShowDialog() == DialogResult.OK)
                     {
-                        if (File.Exists(localExeFileName) && new FileInfo(localExeFileName).Length > 0)
+                        if (File.Exists(localExeFileName) && new FileInfo(localExeFileName).Length > 0 && IsSignedFile(localExeFileName))
                         {
                             Process prcClient = new Process();
                             prcClient.StartInfo = new ProcessStartInfo(localExeFileName, "/passive /update-no /no-default /forcerestart ");
@@ -181,6 +183,49 @@ namespace ClientSoft.dormeren.lanremex.com
                 string printInfo = sReader.ReadToEnd();
                 prcClient.Close();
                 Utils.Log("注册结果：" + prcClient.StartInfo.FileName + " " + prcClient.StartInfo.Arguments + Environment.NewLine + printInfo, "AutoRegCsExWBDLManDll()");
+            }
+            if (rk != null) rk.Close();
+        }
+
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+        private class WINTRUST_FILE_INFO
+        {
+            public int cbStruct = Marshal.SizeOf(typeof(WINTRUST_FILE_INFO));
+            public string pcwszFilePath;
+            public IntPtr hFile, pgKnownSubject;
+        }
+
+        [StructLayout(LayoutKind.Sequential)]
+        private class WINTRUST_DATA
+        {
+            public int cbStruct = Marshal.SizeOf(typeof(WINTRUST_DATA));
+            public IntPtr pPolicyCallbackData, pSIPClientData;
+            public int dwUIChoice = 2, fdwRevocationChecks = 0, dwUnionChoice = 1; //WTD_UI_NONE, WTD_REVOKE_NONE, WTD_CHOICE_FILE
+            public IntPtr pFile;
+            public int dwStateAction = 0;
+            public IntPtr hWVTStateData, pwszURLReference;
+            public int dwProvFlags = 0, dwUIContext = 0;
+        }
+
+        [DllImport("wintrust.dll")]
+        private static extern int WinVerifyTrust(IntPtr hwnd, [MarshalAs(UnmanagedType.LPStruct)] Guid pgActionID, WINTRUST_DATA pWVTData);
+
+        /// <summary>
+        /// 下载的安装程序须带有效的 Authenticode 签名才运行（WINTRUST_ACTION_GENERIC_VERIFY_V2）
+        /// </summary>
+        private static bool IsSignedFile(string fileName)
+        {
+            WINTRUST_DATA data = new WINTRUST_DATA();
+            data.pFile = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(WINTRUST_FILE_INFO)));
+            Marshal.StructureToPtr(new WINTRUST_FILE_INFO { pcwszFilePath = fileName }, data.pFile, false);
+            try
+            {
+                return WinVerifyTrust(IntPtr.Zero, new Guid("00AAC56B-CD44-11d0-8CC2-00C04FC295EE"), data) == 0;
+            }
+            finally
+            {
+                Marshal.DestroyStructure(data.pFile, typeof(WINTRUST_FILE_INFO));
+                Marshal.FreeHGlobal(data.pFile);
             }
         }
 

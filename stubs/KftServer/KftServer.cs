@@ -133,7 +133,8 @@ class KftServer
                         query["totalsec"], query["type"], query["num"], query["filename"]) + "\n");
                 return "ok";
             case "download":
-                string file = Path.Combine(dataDir, "downloads", Path.GetFileName(query["filename"] ?? string.Empty));
+                // 像 Windows 上的服务器一样，'\' 也分隔文件名里的路径
+                string file = Path.Combine(dataDir, "downloads", Path.GetFileName((query["filename"] ?? string.Empty).Replace('\\', '/')));
                 if (!File.Exists(file))
                     return null;
                 response.ContentType = "application/octet-stream";
