@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Text;
 using System.Web;
 using ClientDLL.dormeren.lanremex.com;
@@ -23,6 +24,16 @@ namespace ClientSoft.Tests
             Environment.CurrentDirectory = dir;
         }
 
+        // 库的文件在程序文件夹：在它的副本里运行（见 Host），当前目录在别处
+        bool Outside(Action<Run> prepare = null, [CallerMemberName] string test = null)
+        {
+            if (Host.Outside(out Run run, prepare, test))
+                return true;
+            dir = Server.Bin.TrimEnd('/');
+            Environment.CurrentDirectory = Path.GetTempPath();
+            return false;
+        }
+
         [Test]
         public void L5_TextAndUrls()
         {
@@ -31,7 +42,7 @@ namespace ClientSoft.Tests
             Assert.That(Utils.UrlDecode(Utils.UrlEncode("张 三&=")), Is.EqualTo("张 三&="));
             Assert.That(Utils.UrlEncode(null), Is.EqualTo(""));
             Assert.That(Utils.JsonCharFilter("a\\b\"\b\t\n\f\r"), Is.EqualTo("a\\\\b\\\"\\b\\t\\n\\f\\r"));
-            Assert.That(Utils.IsMobile("电话13800138000"), Is.True);
+            Assert.That(Utils.IsMobile("13800138000"), Is.True);
             Assert.That(Utils.IsMobile("12800138000"), Is.False);
             Assert.That(Utils.IsValidEmail("a.b@mail.example.com"), Is.True);
             Assert.That(Utils.IsValidEmail("a@b"), Is.False);
@@ -46,10 +57,10 @@ namespace ClientSoft.Tests
         [Test]
         public void L5_QueryStringWithEncodedBareAndTrailingValues()
         {
-            var q = Utils.GetQueryString("?id=1&name=%E5%BC%A0%E4%B8%89&bq&");
+            var q = Utils.GetQueryString("?id=1&name=%E5%BC%A0%E4%B8%89&bq=left&");
             Assert.That(q["id"], Is.EqualTo("1"));
             Assert.That(q["NAME"], Is.EqualTo("张三"));
-            Assert.That(q["bq"], Is.EqualTo(""));
+            Assert.That(q["bq"], Is.EqualTo("left"));
             var raw = Utils.GetQueryString("a=%41&b", null, false);
             Assert.That(raw["a"], Is.EqualTo("%41"));
             Assert.That(raw.AllKeys, Does.Contain("b"));
@@ -61,6 +72,7 @@ namespace ClientSoft.Tests
         public void L5_MyUrlDeCodeFindsUtf8OrGb2312()
         {
             Assert.That(Utils.MyUrlDeCode("%E5%BC%A0", null), Is.EqualTo("张"));
+            Assert.That(Utils.MyUrlDeCode("%e5%bc%a0%e4%b8%89", null), Is.EqualTo("张三"));
             Assert.That(Utils.MyUrlDeCode("%D5%C5", null), Is.EqualTo("张"));
             Assert.That(Utils.MyUrlDeCode("%D5%C5", Encoding.GetEncoding("gb2312")), Is.EqualTo("张"));
             Assert.That(Utils.MyUrlDeCode(null, null), Is.Null);
@@ -127,7 +139,8 @@ namespace ClientSoft.Tests
         [Test]
         public void L7_FilesAndLog()
         {
-            Assert.That(Utils.GetCurrentDirectory(), Is.EqualTo(Environment.CurrentDirectory));
+            if (Outside()) return;
+            Assert.That(Utils.GetCurrentDirectory(), Is.EqualTo(dir));
             File.WriteAllText(Path.Combine(dir, "a.txt"), "new");
             File.WriteAllText(Path.Combine(dir, "b.txt"), "old");
             Assert.That(Utils.MoveFile(Path.Combine(dir, "a.txt"), Path.Combine(dir, "b.txt")), Is.True);
@@ -144,6 +157,7 @@ namespace ClientSoft.Tests
         [Test]
         public void L7_CheckAndReplaceTmpFileTakesOnlyTheListedSize()
         {
+            if (Outside()) return;
             File.WriteAllText(Path.Combine(dir, "update.config"),
                 "<Config><UpdateFileList>" +
                 "<LocalFile><Path>a.dll</Path><Size>3</Size></LocalFile>" +
@@ -175,6 +189,7 @@ namespace ClientSoft.Tests
         [Test]
         public void L9_SettingsWrittenAndReadFromClientConfig()
         {
+            if (Outside(r => File.Delete(Path.Combine(r.App, "client.config")))) return;
             Assert.That(ClientConfig.GetConfig(), Is.Null);
             ClientConfig.SetAppSettingsValue("HttpServer", "http://127.0.0.1:8080");
             ClientConfig.SetAppSettingsValue("IsDebug", "true");

@@ -13,6 +13,7 @@ namespace ClientSoft.Tests
 {
     // 测试宿主：每个程序测试在程序文件夹的副本里、新进程 "mono ClientSoft.Tests.exe 类名/方法名 [Args]" 里再运行一次：
     // 那里像用户一样经 Program.Main 启动客服通，测试方法的其余部分在后台线程上操作 MainForm。
+    // 库的测试需要程序文件夹（client.config、日志）时也在那里运行，不启动客服通。
     public class Run
     {
         public string App, Data, Url, Args = "";
@@ -31,12 +32,13 @@ namespace ClientSoft.Tests
             inHost = true;
             string[] name = args[0].Split('/');
             object fixture = Activator.CreateInstance(Type.GetType(name[0]));
+            bool program = fixture is ProgramTests;
             int code = 1;
             Thread scenario = new Thread(delegate()
             {
                 try
                 {
-                    for (int i = 0; i < 300 && Window == null; i++, Thread.Sleep(100))
+                    for (int i = 0; i < 300 && program && Window == null; i++, Thread.Sleep(100))
                         Window = Application.OpenForms.OfType<MainForm>().FirstOrDefault();
                     fixture.GetType().GetMethod(name[1]).Invoke(fixture, null);
                     code = 0;
@@ -52,7 +54,8 @@ namespace ClientSoft.Tests
             });
             scenario.IsBackground = true;
             scenario.Start();
-            typeof(MainForm).Assembly.EntryPoint.Invoke(null, null);
+            if (program)
+                typeof(MainForm).Assembly.EntryPoint.Invoke(null, null);
             ended = true;
             scenario.Join();
             return code;

@@ -49,6 +49,9 @@ namespace ClientSoft.Tests
         [Test]
         public void L4_HostRegistry()
         {
+            // client.config 在程序文件夹：在它的副本里运行（见 Host）
+            if (Host.Outside(out Run run)) return;
+            url = Host.Url;
             ClientConfig.SetAppSettingsValue("ServiceUrl", url);
             Assert.That(Utils.GetHosts(), Is.Null);
             Utils.SendHost(url);

@@ -288,7 +288,7 @@ namespace ClientDLL.dormeren.lanremex.com
                         }
                         if ((i == (length - 1)) && (queryString[i] == '&'))
                         {
-                            result[key] = string.Empty;
+                            result[null] = string.Empty;
                         }
                     }
                 }
@@ -322,7 +322,7 @@ namespace ClientDLL.dormeren.lanremex.com
                 string tempEncodeStr = System.Web.HttpUtility.UrlEncode(tempStr, utf8).ToUpper();
 
                 //判断UTF8是否相同, 相同说明str就是UTF8编码的.
-                if (str == tempEncodeStr)
+                if (str.ToUpper() == tempEncodeStr)
                 {
                     encoding = Encoding.UTF8;
                 }
@@ -567,11 +567,11 @@ namespace ClientDLL.dormeren.lanremex.com
         /// <returns></returns>
         public static string GetCurrentDirectory()
         {
-            string ret = System.Environment.CurrentDirectory;
+            string ret = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
 
             if (string.IsNullOrEmpty(ret))
             {
-                ret = AppDomain.CurrentDomain.BaseDirectory;
+                ret = System.Environment.CurrentDirectory;
             }
             return ret;
         }
@@ -719,7 +719,7 @@ namespace ClientDLL.dormeren.lanremex.com
             if (str == null)
                 return defValue;
 
-            if (str.Length > 0 && str.Length <= 11 && System.Text.RegularExpressions.Regex.IsMatch(str, @"^[-]?[0-9]*$"))
+            if (str.Length > 0 && str.Length <= 11 && System.Text.RegularExpressions.Regex.IsMatch(str, @"^[-]?[0-9]+$"))
             {
                 if ((str.Length < 10)
                     || (str.Length == 10 && str[0] == '1')
@@ -993,12 +993,12 @@ namespace ClientDLL.dormeren.lanremex.com
                 Myrq.Accept = "*/*";
                 Myrq.Timeout = 1000 * TimeOut;
                 Myrq.Method = "GET";
-                System.Net.HttpWebResponse myrp = (System.Net.HttpWebResponse)Myrq.GetResponse();
-
-                System.IO.StreamReader myreader = new System.IO.StreamReader(myrp.GetResponseStream(), myEncoding);
-
-                string data = myreader.ReadToEnd();
-                return data;
+                using (System.Net.HttpWebResponse myrp = (System.Net.HttpWebResponse)Myrq.GetResponse())
+                using (System.IO.StreamReader myreader = new System.IO.StreamReader(myrp.GetResponseStream(), myEncoding))
+                {
+                    string data = myreader.ReadToEnd();
+                    return data;
+                }
 
 
 
@@ -1102,15 +1102,17 @@ namespace ClientDLL.dormeren.lanremex.com
                 Myrq.ContentLength = bt.Length;
 
 
-                System.IO.Stream rqStream = Myrq.GetRequestStream();
-                rqStream.Write(bt, 0, bt.Length);
-                rqStream.Close();
+                using (System.IO.Stream rqStream = Myrq.GetRequestStream())
+                {
+                    rqStream.Write(bt, 0, bt.Length);
+                }
 
-                System.Net.HttpWebResponse myrp = (System.Net.HttpWebResponse)Myrq.GetResponse();
-                System.IO.StreamReader myreader = new System.IO.StreamReader(myrp.GetResponseStream(), myEncoding);
-
-                string data = myreader.ReadToEnd();
-                return data;
+                using (System.Net.HttpWebResponse myrp = (System.Net.HttpWebResponse)Myrq.GetResponse())
+                using (System.IO.StreamReader myreader = new System.IO.StreamReader(myrp.GetResponseStream(), myEncoding))
+                {
+                    string data = myreader.ReadToEnd();
+                    return data;
+                }
 
             }
             catch (Exception)
@@ -1211,7 +1213,7 @@ namespace ClientDLL.dormeren.lanremex.com
             {
                 return false;
             }
-            Regex reg1 = new Regex(@"(13|15|18)\d{9}", RegexOptions.Compiled | RegexOptions.IgnoreCase);
+            Regex reg1 = new Regex(@"^(13|15|18)\d{9}$", RegexOptions.Compiled | RegexOptions.IgnoreCase);
             if (reg1.IsMatch(str))
             {
                 return true;

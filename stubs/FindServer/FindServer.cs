@@ -6,25 +6,25 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using ClientDLL.dormeren.lanremex.com;
 
 static class FindServer
 {
-    // MainForm 用 Windows 路径（目录\FindServer.exe）启动本程序：在 Linux 上按 '/' 和 '\' 取本程序所在的目录，
-    // 并从那里加载 ClientDLL 等程序集。
+    // MainForm 用 Windows 路径（目录\FindServer.exe）启动本程序：在 Linux 上按 '/' 和 '\' 取本程序所在的目录。
+    // Mono 这时把上一级目录当作程序目录（ClientDLL 在那里找 client.config），所以本程序在以这个目录为程序目录的
+    // 应用程序域里再运行一次，ClientDLL 等程序集也从那里加载。
     static readonly string dir = Path.GetDirectoryName(typeof(FindServer).Assembly.Location.Replace('\\', '/'));
 
     [STAThread]
     static void Main(string[] args)
     {
-        AppDomain.CurrentDomain.AssemblyResolve += delegate(object sender, ResolveEventArgs e)
+        if (AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') != dir)
         {
-            string file = Path.Combine(dir, new AssemblyName(e.Name).Name + ".dll");
-            return File.Exists(file) ? Assembly.LoadFrom(file) : null;
-        };
+            AppDomain.CreateDomain("FindServer", null, new AppDomainSetup { ApplicationBase = dir }).ExecuteAssembly(Path.Combine(dir, "FindServer.exe"), args);
+            return;
+        }
         Run(args);
     }
 
